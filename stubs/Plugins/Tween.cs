@@ -1,6 +1,7 @@
 // Stand-in for the tween plug-in's GameObject extensions: each call adds a Tween behaviour that, after delay + time
 // (scaled), leaves the object at the target; pingPong swings between start and target every time. Ease curves are
 // not drawn, and a shake leaves the rotation as it was.
+using System.Linq;
 using UnityEngine;
 
 public enum EaseType { linear, easeOutCirc, easeInOutElastic, spring }
@@ -42,15 +43,15 @@ public class Tween : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// When its delay is over it takes the current value as its start and stops the other tweens of its kind.
+	/// When its delay is over it takes the current value as its start and stops the older tweens of its kind.
 	/// </summary>
 	void Update() {
 		if (Time.time < baslama) return;
 		if (!basladi) {
 			basladi = true;
 			baslangic = deger;
-			foreach (var t in GetComponents<Tween>()) {
-				if (t != this && t.tur == tur) t.enabled = false;
+			foreach (var t in GetComponents<Tween>().TakeWhile(t => t != this)) {
+				if (t.tur == tur) t.enabled = false;
 			}
 		}
 		float k = sure <= 0 ? 1 : (Time.time - baslama) / sure;

@@ -230,7 +230,7 @@ namespace UnityEngine {
 	/// A key/value text file, a line a key, read at first use and written at each Set and Save.
 	/// </summary>
 	public static class PlayerPrefs {
-		static string yol = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "PlayerPrefs.txt");
+		static string yol = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.DoNotVerify), "PlayerPrefs.txt");
 		static Dictionary<string, string> degerler;
 
 		public static string dosya {
