@@ -114,6 +114,10 @@ public static class Ornek {
 		dugme("yardimBtn", mm.yardimScript);
 		mm.cinsiyetPanel = nesne("cinsiyetPanel", aktif: false);
 		dugme("oynaBtn", mm.cinsiyetSecim);
+		foreach (var c in new[] { "kiz", "erkek" }) {
+			dugme("sol" + c, () => mm.solElSecim(c), mm.cinsiyetPanel);
+			dugme("sag" + c, () => mm.sagElSecim(c), mm.cinsiyetPanel);
+		}
 		dugme("baslaBtn", () => gc.sahneAc("game"), mm.cinsiyetPanel);
 		dugme("webBtn", () => gc.urlAc("https://games.example/"));
 	}

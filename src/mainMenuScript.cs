@@ -53,4 +53,13 @@ public class mainMenuScript : MonoBehaviour {
 		GameObject.Find ("reklamGO").GetComponent<ReklamScript> ().bannerGizleF ();
 		cinsiyetPanel.SetActive (true);
 	}
+
+	// cinsiyetPanel's buttons store each hand's skin, "kiz" or "erkek", which handsScript reads in the game.
+	public void solElSecim (string cinsiyet) {
+		PlayerPrefs.SetString ("solSecim", cinsiyet);
+	}
+
+	public void sagElSecim (string cinsiyet) {
+		PlayerPrefs.SetString ("sagSecim", cinsiyet);
+	}
 }
