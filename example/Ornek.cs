@@ -120,6 +120,16 @@ public static class Ornek {
 		}
 		dugme("baslaBtn", () => gc.sahneAc("game"), mm.cinsiyetPanel);
 		dugme("webBtn", () => gc.urlAc("https://games.example/"));
+		var ist = ekle<istatistik>("istatistik");
+		ist.oyunAdi = "tokat";
+		ist.dataUrl = "http://localhost:8765/sistem/oyunSistemleri.php";
+		ist.bannerPanelGO = nesne("bannerPanel");
+		ist.bannerTextureGO = dugme("bannerResim", ist.bannerGoToLink, ist.bannerPanelGO);
+		ist.bannerTextureGO.AddComponent<Image>().enabled = false;
+		ist.bannerTextGO = ekle<Text>("bannerYazi", ist.bannerPanelGO).gameObject;
+		ist.txt1 = ekle<Text>("txt1", ist.bannerPanelGO);
+		ist.txt2 = ekle<Text>("txt2", ist.bannerPanelGO);
+		dugme("bannerKapat", ist.closeBanner, ist.bannerPanelGO);
 	}
 
 	static void oyun() {

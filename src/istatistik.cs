@@ -14,6 +14,8 @@ public class istatistik : MonoBehaviour {
 
 	public string oyunAdi;
 
+	public string dataUrl = "https://games.example/sistem/oyunSistemleri.php";
+
 	public GameObject bannerPanelGO,bannerTextureGO,bannerTextGO;
 
 	Image bannerTextureImgObj;
@@ -45,7 +47,6 @@ public class istatistik : MonoBehaviour {
 	
 	IEnumerator sitedenVerileriCek(){
 		
-		string dataUrl = "https://games.example/sistem/oyunSistemleri.php";
 		WWWForm form = new WWWForm();
 		
 		form.AddField ("oyunAdi", oyunAdi);
