@@ -10,17 +10,17 @@ public enum LoopType { none, pingPong }
 
 public static class TweenUzantilari {
 
-	public static void MoveTo(this GameObject go, Vector3 position, float time, float delay, EaseType easeType = EaseType.linear, LoopType loopType = LoopType.none)
-		=> Tween.ekle(go, "move", position, time, delay, loopType);
+	public static void MoveTo(this GameObject go, Vector3 position, float time, float delay, EaseType easeType = EaseType.linear)
+		=> Tween.ekle(go, "move", position, time, delay, LoopType.none);
 
-	public static void RotateTo(this GameObject go, Vector3 rotation, float time, float delay, EaseType easeType = EaseType.linear, LoopType loopType = LoopType.none)
-		=> Tween.ekle(go, "rotate", rotation, time, delay, loopType);
+	public static void RotateTo(this GameObject go, Vector3 rotation, float time, float delay)
+		=> Tween.ekle(go, "rotate", rotation, time, delay, LoopType.none);
 
 	public static void ScaleTo(this GameObject go, Vector3 scale, float time, float delay, EaseType easeType = EaseType.linear, LoopType loopType = LoopType.none)
 		=> Tween.ekle(go, "scale", scale, time, delay, loopType);
 
-	public static void FadeTo(this GameObject go, float alpha, float time, float delay, EaseType easeType = EaseType.linear, LoopType loopType = LoopType.none)
-		=> Tween.ekle(go, "fade", new Vector3(alpha, 0, 0), time, delay, loopType);
+	public static void FadeTo(this GameObject go, float alpha, float time, float delay)
+		=> Tween.ekle(go, "fade", new Vector3(alpha, 0, 0), time, delay, LoopType.none);
 
 	public static void ShakeRotation(this GameObject go, Vector3 amount, float time, float delay) { }
 }
