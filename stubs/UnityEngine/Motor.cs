@@ -21,7 +21,7 @@ namespace UnityEngine {
 		static string bekleyenSahne;
 		static bool karede;
 
-		static IEnumerable<T> aktifler<T>() => nesneler.Where(n => n.activeInHierarchy).SelectMany(n => n.GetComponents<T>()).ToList();
+		static List<T> aktifler<T>() => nesneler.Where(n => n.activeInHierarchy).SelectMany(n => n.GetComponents<T>()).ToList();
 
 		internal static void sahneYukle(string ad) {
 			if (karede) {
@@ -43,8 +43,7 @@ namespace UnityEngine {
 		public static void kare(Action girdi = null, params KeyCode[] basilan) {
 			karede = true;
 			kareNo++;
-			Time.deltaTime = Time.timeScale / 60f;
-			Time.zaman += Time.deltaTime;
+			Time.zaman += Time.timeScale / 60f;
 			tuslar = new HashSet<KeyCode>(basilan);
 			foreach (var b in aktifler<MonoBehaviour>().Where(b => b.enabled && !b.basladi)) {
 				b.basladi = true;
@@ -56,7 +55,7 @@ namespace UnityEngine {
 				if (korutinler.Contains(k) && k.kare < kareNo && Time.zaman >= k.bitis) k.ilerlet();
 			}
 			foreach (var a in aktifler<Animation>()) a.ornekle();
-			var kutular = aktifler<BoxCollider2D>().ToList();
+			var kutular = aktifler<BoxCollider2D>();
 			var yeni = new HashSet<(Collider2D, Collider2D)>();
 			for (int i = 0; i < kutular.Count; i++) {
 				for (int j = i + 1; j < kutular.Count; j++) {
@@ -193,7 +192,6 @@ namespace UnityEngine {
 		internal static double zaman;
 		public static float timeScale = 1;
 		public static float time => (float)zaman;
-		public static float deltaTime { get; internal set; }
 	}
 
 	public enum KeyCode { None, P, Q }
