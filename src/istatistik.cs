@@ -2,6 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using System.Collections;
 using System;
+using System.Globalization;
 using System.Text.RegularExpressions;
 
 public class istatistik : MonoBehaviour {
@@ -87,7 +88,7 @@ public class istatistik : MonoBehaviour {
 		}
 		
 		// If parsing fails, gameVersion becomes 0, so no update is reported.
-		float.TryParse (gelenBilgiler [0],out gameVersion);
+		float.TryParse (gelenBilgiler [0], NumberStyles.Float, CultureInfo.InvariantCulture, out gameVersion);
 		
 		//GÜNCELLEME KONTROLÜ YAPIYORUZ
 		if (guncellemeKontrol ()) {
@@ -133,9 +134,8 @@ public class istatistik : MonoBehaviour {
 	
 	private bool guncellemeKontrol(){
 		
-		// float.Parse uses the current culture and throws if the app version string is not a plain
-		// number.
-		float cihazGameVersion = float.Parse(Application.version);
+		// Like the server's version, the app version is read as major.minor with a dot, in any culture.
+		float cihazGameVersion = float.Parse(Regex.Match(Application.version, @"^\d+(\.\d+)?").Value, CultureInfo.InvariantCulture);
 		
 		if (gameVersion > cihazGameVersion) {
 			

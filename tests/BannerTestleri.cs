@@ -60,6 +60,25 @@ public class BannerTestleri : Ortak, IDisposable {
 	}
 
 	[Fact]
+	public void ucParcaliSurum_virgulluKultur_bannerGosterir() {
+		sunucuAc(veri);
+		Application.version = "1.0.3";
+		oncekiAcilis();
+		ac("mainMenu");
+		Assert.True(panelGorunur);
+		var kultur = CultureInfo.CurrentCulture;
+		try {
+			CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+			Application.version = "1.0";
+			oncekiAcilis();
+			ac("mainMenu");
+			Assert.True(panelGorunur);
+		} finally {
+			CultureInfo.CurrentCulture = kultur;
+		}
+	}
+
+	[Fact]
 	public void resimBaglantiyiAcipKapatir_kapatDugmesiKapatir() {
 		sunucuAc(veri);
 		oncekiAcilis();
