@@ -498,11 +498,8 @@ public class handsScript : MonoBehaviour {
 	/// 0.4 on its overlay, and 10 hits gives full opacity.
 	/// </summary>
 	public void kizariklikAyarla(){
-		float solSkorF,sagSkorF;
-		solSkorF = (float)sagSkor/10;
-		sagSkorF = (float)solSkor/10;
-		solKizariklik.FadeTo(solSkorF,1,0);
-		sagKizariklik.FadeTo(sagSkorF,1,0);
+		solKizariklik.FadeTo((float)sagSkor/10,1,0);
+		sagKizariklik.FadeTo((float)solSkor/10,1,0);
 	}
 
 	/// <summary>
